@@ -46,19 +46,21 @@ namespace EasyWMI
 		public UInt64 getDirSize(string DirectoryName)
 		{
 			UInt64 Total = 0;
-			ManagementObjectCollection FilesCol = getFiles(DirectoryName);
+			using ManagementObjectCollection FilesCol = getFiles(DirectoryName);
 			foreach(ManagementObject o in FilesCol)
 			{
 				// Adding up goes unchecked, so a total past UInt64.MaxValue wraps around.
 				Total+= Convert.ToUInt64(o["FileSize"]);
+				o.Dispose();
 			}
 			
-			ManagementObjectCollection DirsCol = getDirs(DirectoryName);
+			using ManagementObjectCollection DirsCol = getDirs(DirectoryName);
 			foreach(ManagementObject d in DirsCol)
 			{
 				// Caption holds a single-backslash path, but the WQL object path needs each
 				// backslash doubled, e.g. C:\a\b becomes C:\\a\\b, matching what callers pass in.
 				Total+=getDirSize(Convert.ToString(d["Caption"]).Replace("\\", "\\\\"));
+				d.Dispose();
 			}
 			return Total;
 		}

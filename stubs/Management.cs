@@ -24,12 +24,18 @@ namespace System.Management
 		public string QueryString { get; }
 	}
 
-	public class ManagementObject : Dictionary<string, object>
+	public class ManagementObject : Dictionary<string, object>, IDisposable
 	{
+		public void Dispose()
+		{
+		}
 	}
 
-	public class ManagementObjectCollection : List<ManagementObject>
+	public class ManagementObjectCollection : List<ManagementObject>, IDisposable
 	{
+		public void Dispose()
+		{
+		}
 	}
 
 	public class ManagementObjectSearcher
